@@ -50,6 +50,7 @@ namespace UnityEngine
 
         public void SetActive(bool value)
         {
+            if (_active == value) return;
             _active = value;
             _components.ForEach(c => Call(c, value ? "OnEnable" : "OnDisable"));
         }
